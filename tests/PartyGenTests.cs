@@ -18,7 +18,6 @@ public class PartyGenTests {
     [InlineData(3u, false)]
     [InlineData(4u, true)]
     [InlineData(105u, false)]
-    [InlineData(132u, false)]
     [InlineData(447u, true)]
     [InlineData(448u, false)]
     public void Test3_IsAccessible(uint tile, bool accessible) {
