@@ -15,9 +15,10 @@ namespace PKHeX.Core {
                 int ofs = i * 0x1000;
                 if (BitConverter.ToUInt32(data, ofs + 0xFF8) != 0x08012025 || BitConverter.ToUInt16(data, ofs + 0xFF4) != 0)
                     continue;
-                if (small < 0 || BitConverter.ToUInt32(data, ofs + 0xFFC) > counter) {
+                uint saveCounter = BitConverter.ToUInt32(data, ofs + 0xFFC);
+                if (small < 0 || saveCounter > counter) {
                     small = ofs;
-                    counter = BitConverter.ToUInt32(data, ofs + 0xFFC);
+                    counter = saveCounter;
                 }
             }
             Array.Copy(data, small, Small, 0, Small.Length);
