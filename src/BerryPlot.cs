@@ -34,12 +34,12 @@ namespace Test {
             ctrl = new ToolStripMenuItem(Name);
             tools.DropDownItems.Add(ctrl);
             ctrl.Image = Properties.Resources.icon;
-            ctrl.Click += OpenBerryPlotForm;
+            ctrl.Click += OpenBattleTowerForm;
             // The item stays disabled until NotifySaveLoaded sees a supported save.
             ctrl.Enabled = false;
         }
 
-        private void OpenBerryPlotForm(object sender, EventArgs e)
+        private void OpenBattleTowerForm(object sender, EventArgs e)
         {
             // Every click opens a new modeless window for the save loaded at that moment.
             new BattleTower(SaveFileEditor.SAV,PKMEditor).Show();
